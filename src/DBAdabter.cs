@@ -65,7 +65,7 @@ namespace MongolianSpellChecker
 
         public DataTable ExecuteQueryDT(string query)
         {
-            return ExecuteQueryDS(query, null).Tables[0]; ;
+            return ExecuteQueryDS(query, null).Tables[0];
         }
 
         public DataTable ExecuteQueryDT(string query, object[] parameters)
